@@ -19,7 +19,7 @@ namespace ZebraPrint
         public static extern int CloseHandle(int hObject);
         [DllImport("kernel32", EntryPoint="CreateFileA", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         public static extern int CreateFile(
-            [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName, 
+            string lpFileName, 
             int dwDesiredAccess,int dwShareMode, [MarshalAs(UnmanagedType.Struct)] ref SECURITY_ATTRIBUTES lpSecurityAttributes,
             int dwCreationDisposition, int dwFlagsAndAttributes,
             int hTemplateFile);
@@ -54,7 +54,7 @@ namespace ZebraPrint
 
             // OPEN_EXISTING only opens a device or file already present at printerPath and never
             // creates one.
-            lHandle = CreateFile(ref printerPath, GENERIC_WRITE, FILE_SHARE_WRITE, ref lsaAttributes, OPEN_EXISTING, 0, 0);
+            lHandle = CreateFile(printerPath, GENERIC_WRITE, FILE_SHARE_WRITE, ref lsaAttributes, OPEN_EXISTING, 0, 0);
 
             lhandlepointer = new IntPtr(lHandle);
             fs = new FileStream(lhandlepointer, System.IO.FileAccess.Write);
