@@ -57,23 +57,35 @@ namespace ZebraPrint
             lHandle = CreateFile(printerPath, GENERIC_WRITE, FILE_SHARE_WRITE, ref lsaAttributes, OPEN_EXISTING, 0, 0);
 
             lhandlepointer = new IntPtr(lHandle);
-            fs = new FileStream(lhandlepointer, System.IO.FileAccess.Write);
+            // The stream does not own the handle: CloseHandle closes it, once.
+            fs = new FileStream(lhandlepointer, System.IO.FileAccess.Write, false);
             srPrinter = new StreamWriter(fs);
 
-            srPrinter.WriteLine();
-            // "N" clears the printer's image buffer so the label starts empty.
-            srPrinter.WriteLine("N");
-            srPrinter.WriteLine("A20,90,0,4,1,1,N,\"" + stringValue + "\"");
-            srPrinter.WriteLine("B20,20,0,1,2,5,50,N,\"" + barcodeValue + "\"");
-            // "P" prints the buffered label quantity times, so it must follow the text and barcode
-            // commands.
-            srPrinter.WriteLine("P" + quantity.ToString());
+            try
+            {
+                srPrinter.WriteLine();
+                // "N" clears the printer's image buffer so the label starts empty.
+                srPrinter.WriteLine("N");
+                srPrinter.WriteLine("A20,90,0,4,1,1,N,\"" + stringValue + "\"");
+                srPrinter.WriteLine("B20,20,0,1,2,5,50,N,\"" + barcodeValue + "\"");
+                // "P" prints the buffered label quantity times, so it must follow the text and barcode
+                // commands.
+                srPrinter.WriteLine("P" + quantity.ToString());
 
-            srPrinter.Flush();
-            srPrinter.Close();
-            fs.Close();
-
-            ReturnCode = CloseHandle(lHandle);
+                srPrinter.Flush();
+            }
+            finally
+            {
+                try
+                {
+                    srPrinter.Close();
+                    fs.Close();
+                }
+                finally
+                {
+                    ReturnCode = CloseHandle(lHandle);
+                }
+            }
         }
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using Xunit;
 
 public class ZebraPrintTests
@@ -9,6 +10,8 @@ public class ZebraPrintTests
     {
         string path = Path.GetTempFileName();
         new ZebraPrint.ZebraPrint().Print2P25X7P5("12345", "Part 12345", 3, path);
+        // The handle is closed once: a second close would fail on the closed descriptor.
+        Assert.Equal(0, Marshal.GetLastPInvokeError());
         Assert.Equal(new[] { "", "N", "A20,90,0,4,1,1,N,\"Part 12345\"", "B20,20,0,1,2,5,50,N,\"12345\"", "P3" }, File.ReadAllLines(path));
     }
 
