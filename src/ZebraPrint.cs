@@ -46,7 +46,6 @@ namespace ZebraPrint
         public void Print2P25X7P5(string barcodeValue, string stringValue, int quantity, string printerPath)
         {
             int lHandle;
-            IntPtr lhandlepointer;
             FileStream fs;
             StreamWriter srPrinter;
             int ReturnCode;
@@ -56,9 +55,8 @@ namespace ZebraPrint
             // creates one.
             lHandle = CreateFile(printerPath, GENERIC_WRITE, FILE_SHARE_WRITE, ref lsaAttributes, OPEN_EXISTING, 0, 0);
 
-            lhandlepointer = new IntPtr(lHandle);
             // The stream does not own the handle: CloseHandle closes it, once.
-            fs = new FileStream(lhandlepointer, System.IO.FileAccess.Write, false);
+            fs = new FileStream(new IntPtr(lHandle), System.IO.FileAccess.Write, false);
             srPrinter = new StreamWriter(fs);
 
             try
